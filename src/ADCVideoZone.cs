@@ -1,0 +1,15 @@
+/// <summary>
+/// Holds a zone id paired with its zone type; the id starts empty until the constructor sets it.
+/// </summary>
+public class ADCVideoZone
+{
+    public ADCVideoZoneType zoneType;
+
+    public string zoneId = string.Empty;
+
+    public ADCVideoZone(string newZoneId, ADCVideoZoneType newVideoZoneType)
+    {
+        zoneId = newZoneId;
+        zoneType = newVideoZoneType;
+    }
+}
