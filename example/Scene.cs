@@ -125,7 +125,8 @@ public static class Scene
 			BascketController game = BascketController.Instance;
 			Console.WriteLine ("score " + game.pointShow.text + " coins " + game.coinPoitShow.text + " best " + game.bestScoreShowTxt.text
 				+ " panels " + string.Join (",", panelNames.Where (name => GameObject.Find (name).activeSelf))
-				+ " coin " + (game.coinSprit.enabled ? "on" : "off") + " ball " + ball.transform.position);
+				+ " coin " + (game.coinSprit.enabled ? "on" : "off")
+				+ " buy " + game.ballBuyImgGameObject.Count (image => image.activeSelf) + " ball " + ball.transform.position);
 		}
 	}
 }
