@@ -89,9 +89,12 @@ public static class Scene
 		case "hit":
 			GameObject target = GameObject.Find (words [1]);
 			Collider collider = target.GetComponent<Collider> ();
-			if (collider.enabled && collider.isTrigger) {
+			if (!collider.enabled) {
+				break;
+			}
+			if (collider.isTrigger) {
 				target.SendMessage ("OnTriggerEnter", ball.GetComponent<Collider> ());
-			} else if (collider.enabled) {
+			} else {
 				ball.SendMessage ("OnCollisionEnter", new Collision { gameObject = target });
 			}
 			break;
