@@ -47,7 +47,7 @@ public class Ball : MonoBehaviour {
 			shootMove.z = shootMove.magnitude;
 			// Dividing by the drag time makes a quick flick stronger: a 0.5 unit drag over 0.25 s
 			// gives a speed of 2 per axis before the factor of 100.
-			shootMove = shootMove / (Time.time - startTime);
+			shootMove = shootMove / Mathf.Max (Time.time - startTime, Time.deltaTime);
 			GetComponent<Rigidbody> ().isKinematic = false;
 			isShooting = true;
 			// The score before the throw is kept so ReturnBall can tell whether this throw scored.

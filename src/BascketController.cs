@@ -55,7 +55,7 @@ public class BascketController : MonoBehaviour
 		_instance = this;
 	}
 
-	void OnDistroy()
+	void OnDestroy()
 	{
 		_instance = null;
 	

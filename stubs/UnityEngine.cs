@@ -108,7 +108,8 @@ namespace UnityEngine
 	public class TextMesh : Component { public string text; }
 	public class HideInInspector : Attribute { }
 	public enum KeyCode { Escape }
-	public static class Time { public static float time; }
+	public static class Time { public static float time, deltaTime; }
+	public static class Mathf { public static float Max (float a, float b) { return Math.Max (a, b); } }
 
 	public class Animator : Behaviour
 	{
@@ -178,6 +179,7 @@ namespace UnityEngine
 		public static void Frame (float deltaTime)
 		{
 			Time.time += deltaTime;
+			Time.deltaTime = deltaTime;
 			foreach (Rigidbody body in All<Rigidbody> ().Where (b => !b.isKinematic)) {
 				body.transform.position = body.transform.position + body.velocity * deltaTime;
 			}

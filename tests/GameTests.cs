@@ -50,6 +50,10 @@ public class GameTests
 		Assert.Equal (Vector3.zero.ToString (), Game.ball.transform.position.ToString ());
 		Assert.True (body.isKinematic);
 		Assert.Equal (2, (int)Game.scoreNo);
+		// A tap within one frame.
+		Game.ball.SendMessage ("OnMouseDown");
+		Game.ball.SendMessage ("OnMouseUp");
+		Assert.Equal (0, body.velocity.z);
 	}
 
 	[Fact]
