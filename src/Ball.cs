@@ -6,7 +6,7 @@ public class Ball : MonoBehaviour {
 
 	public Camera cameraMain;
 	int factor = 100;
-	int lastScorNo;
+	int lastScoreNo;
 	bool isShooting;
 	bool isLose;
 	float startTime;
@@ -29,7 +29,7 @@ public class Ball : MonoBehaviour {
 		startPos = cameraMain.ScreenToWorldPoint (startPos);
 		BascketController.Instance.mainMenuPanel.SetActive (false);
 		if (isLose == true) {
-			BascketController.Instance.pointShow.text = "00";;
+			BascketController.Instance.pointShow.text = "00";
 			Sounds.Instance.startGameBall.Play ();
 		}
 		isLose = false;
@@ -51,7 +51,7 @@ public class Ball : MonoBehaviour {
 			GetComponent<Rigidbody> ().isKinematic = false;
 			isShooting = true;
 			// The score before the throw is kept so ReturnBall can tell whether this throw scored.
-			lastScorNo = BascketController.Instance.scoreNo;
+			lastScoreNo = BascketController.Instance.scoreNo;
 			GetComponent<Rigidbody> ().AddForce (shootMove * factor);
 			StartCoroutine (ReturnBall());
 			BascketController.Instance.puseInGame.SetActive (true);
@@ -71,12 +71,12 @@ public class Ball : MonoBehaviour {
 
 		// Score unchanged after four seconds means a miss: the round resets to zero and the lose
 		// ad shows.
-		if (lastScorNo == BascketController.Instance.scoreNo) {
+		if (lastScoreNo == BascketController.Instance.scoreNo) {
 			BascketController.Instance.puseInGame.SetActive (false);
 			BascketController.Instance.quitGamePanel.SetActive (false);
 			BascketController.Instance.ballSpherCollider.enabled = true;
 			BascketController.Instance.mainMenuPanel.SetActive (true);
-			lastScorNo = 0;
+			lastScoreNo = 0;
 			BascketController.Instance.scoreNo = 0;
 			// isLose makes the next press reset the score text and play the start sound.
 			isLose = true;
