@@ -145,8 +145,7 @@ public class BascketController : MonoBehaviour
 
 	public int CoinsInfo()
 	{
-		int coinPointInGame = ObscuredPrefs.GetInt ("coinBasket", 0);
-		return coinPointInGame;
+		return ObscuredPrefs.GetInt ("coinBasket", 0);
 	}
 
 	public void ShowCoinGift(int score)
@@ -154,8 +153,8 @@ public class BascketController : MonoBehaviour
 		// Starts the coin gift only when the score is an exact multiple of 10 from 0 to 990;
 		// scores of 1000 and up never give one, and a score of 0 would.
 		for (int i = 0; i < 100; i++) {
-			int foo = score - (int)(i*10);
-			if (foo == 0) {
+			int difference = score - i*10;
+			if (difference == 0) {
 				StartCoroutine(WaitToShowCoinGift ());
 			}
 		}
